@@ -201,6 +201,34 @@ namespace torneTec.PelveTro
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[return: MarshalAs(UnmanagedType.Interface)]
 		public virtual extern IPiInterpreterSelection SelectAll();
+
+		public virtual extern event _IPiInteractiveInterpreterEvents_OnContextMenuEventHandler OnContextMenu;
+
+		public virtual extern event _IPiInteractiveInterpreterEvents_OnFindDialogRequestedEventHandler OnFindDialogRequested;
+
+		public virtual extern event _IPiInteractiveInterpreterEvents_OnMarginClickedEventHandler OnMarginClicked;
+
+		public virtual extern event _IPiInteractiveInterpreterEvents_OnImportScriptEventHandler OnImportScript;
+
+		public virtual extern event _IPiInteractiveInterpreterEvents_OnScriptImportedEventHandler OnScriptImported;
+
+		public virtual extern event _IPiInteractiveInterpreterEvents_OnExecuteScriptEventHandler OnExecuteScript;
+
+		public virtual extern event _IPiInteractiveInterpreterEvents_OnScriptExecutedEventHandler OnScriptExecuted;
+
+		public virtual extern event _IPiInteractiveInterpreterEvents_OnCommandExecutedEventHandler OnCommandExecuted;
+
+		public virtual extern event _IPiInteractiveInterpreterEvents_OnErrorLineClickedEventHandler OnErrorLineClicked;
+
+		public virtual extern event _IPiInteractiveInterpreterEvents_OnOpenFileInEditorEventHandler OnOpenFileInEditor;
+
+		public virtual extern event _IPiInteractiveInterpreterEvents_OnSetFocusEventHandler OnSetFocus;
+
+		public virtual extern event _IPiInteractiveInterpreterEvents_OnKillFocusEventHandler OnKillFocus;
+
+		public virtual extern event _IPiInteractiveInterpreterEvents_OnHelpRequiredEventHandler OnHelpRequired;
+
+		public virtual extern event _IPiInteractiveInterpreterEvents_OnKeywordHelpRequiredEventHandler OnKeywordHelpRequired;
 	}
 
 	[Guid("FB784121-FE09-4A5C-A128-8CFB7C849525")]
