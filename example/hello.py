@@ -1,0 +1,2 @@
+greeting = 'hello'
+answer = 42
