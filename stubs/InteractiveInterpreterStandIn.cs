@@ -47,8 +47,12 @@ namespace torneTec.PythonIDE.StandIn
         {
             get
             {
-                Type provider = typeof(_IPiInteractiveInterpreterEvents_Event).GetCustomAttribute<ComEventInterfaceAttribute>().EventProvider;
-                return events ?? (events = (_IPiInteractiveInterpreterEvents_Event)Activator.CreateInstance(provider, this));
+                if (events == null)
+                {
+                    Type provider = typeof(_IPiInteractiveInterpreterEvents_Event).GetCustomAttribute<ComEventInterfaceAttribute>().EventProvider;
+                    events = (_IPiInteractiveInterpreterEvents_Event)Activator.CreateInstance(provider, this);
+                }
+                return events;
             }
         }
 
