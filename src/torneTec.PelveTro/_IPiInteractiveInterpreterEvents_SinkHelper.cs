@@ -46,10 +46,10 @@ namespace torneTec.PelveTro
 
 		#region _IPiInteractiveInterpreterEvents Members
 		
-		public bool OnContextMenu(int a, int b)
+		public bool OnContextMenu(int x, int y)
 		{
 			if (m_OnContextMenuDelegate != null)
-				return m_OnContextMenuDelegate(a, b);
+				return m_OnContextMenuDelegate(x, y);
 			return false;
 		}
 
@@ -60,53 +60,53 @@ namespace torneTec.PelveTro
 			return false;
 		}
 
-		public bool OnMarginClicked(int a, int b)
+		public bool OnMarginClicked(int Row, int Column)
 		{
 			if (m_OnMarginClickedDelegate != null)
-				return m_OnMarginClickedDelegate(a, b);
+				return m_OnMarginClickedDelegate(Row, Column);
 			return false;
 		}
 
-		public void OnImportScript(object a)
+		public void OnImportScript(object DialogInitialization)
 		{
 			if (m_OnImportScriptDelegate != null)
-				m_OnImportScriptDelegate(a);
+				m_OnImportScriptDelegate(DialogInitialization);
 		}
 
-		public void OnScriptImported(string a, int b)
+		public void OnScriptImported(string PathName, int Success)
 		{
 			if (m_OnScriptImportedDelegate != null)
-				m_OnScriptImportedDelegate(a, b);
+				m_OnScriptImportedDelegate(PathName, Success);
 		}
 
-		public void OnExecuteScript(object a)
+		public void OnExecuteScript(object DialogInitialization)
 		{
 			if (m_OnExecuteScriptDelegate != null)
-				m_OnExecuteScriptDelegate(a);
+				m_OnExecuteScriptDelegate(DialogInitialization);
 		}
 
-		public void OnScriptExecuted(string a, int b)
+		public void OnScriptExecuted(string PathName, int Success)
 		{
 			if (m_OnScriptExecutedDelegate != null)
-				m_OnScriptExecutedDelegate(a, b);
+				m_OnScriptExecutedDelegate(PathName, Success);
 		}
 
-		public void OnCommandExecuted(int a, int b)
+		public void OnCommandExecuted(int Command, int Success)
 		{
 			if (m_OnCommandExecutedDelegate != null)
-				m_OnCommandExecutedDelegate(a, b);
+				m_OnCommandExecutedDelegate(Command, Success);
 		}
 
-		public void OnErrorLineClicked(string a, int b, int c)
+		public void OnErrorLineClicked(string FileName, int Line, int Column)
 		{
 			if (m_OnErrorLineClickedDelegate != null)
-				m_OnErrorLineClickedDelegate(a, b, c);
+				m_OnErrorLineClickedDelegate(FileName, Line, Column);
 		}
 
-		public void OnOpenFileInEditor(string a)
+		public void OnOpenFileInEditor(string FileName)
 		{
 			if (m_OnOpenFileInEditorDelegate != null)
-				m_OnOpenFileInEditorDelegate(a);
+				m_OnOpenFileInEditorDelegate(FileName);
 		}
 
 		public void OnSetFocus()
@@ -121,16 +121,16 @@ namespace torneTec.PelveTro
 				m_OnKillFocusDelegate();
 		}
 
-		public void OnHelpRequired(uint a)
+		public void OnHelpRequired(uint uiType)
 		{
 			if (m_OnHelpRequiredDelegate != null)
-				m_OnHelpRequiredDelegate(a);
+				m_OnHelpRequiredDelegate(uiType);
 		}
 
-		public void OnKeywordHelpRequired(string a)
+		public void OnKeywordHelpRequired(string Keyword)
 		{
 			if (m_OnKeywordHelpRequiredDelegate != null)
-				m_OnKeywordHelpRequiredDelegate(a);
+				m_OnKeywordHelpRequiredDelegate(Keyword);
 		}
 
 		#endregion
