@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 using torneTec.PythonIDE.Automation;
 using System.Collections;
 using stdole;
-using _Object = System.Object;
 namespace torneTec.PelveTro
 {
 	[ComImport]
@@ -177,7 +176,7 @@ namespace torneTec.PelveTro
 		[DispId(10)]
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[return: MarshalAs(UnmanagedType.Struct)]
-		public virtual extern _Object Eval([In] [MarshalAs(UnmanagedType.BStr)] string Code);
+		public virtual extern object Eval([In] [MarshalAs(UnmanagedType.BStr)] string Code);
 
 		[DispId(11)]
 		public virtual extern IPiInterpreterProperties Properties { [DispId(11), MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }

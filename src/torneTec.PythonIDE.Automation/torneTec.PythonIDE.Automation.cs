@@ -1,7 +1,6 @@
 using System.Runtime.InteropServices;
 using System.Collections;
 using stdole;
-using _Object = System.Object;
 namespace torneTec.PythonIDE.Automation
 {
 	[ComImport]
@@ -162,7 +161,7 @@ namespace torneTec.PythonIDE.Automation
 
 		[DispId(10)]
 		[return: MarshalAs(UnmanagedType.Struct)]
-		_Object Eval([In] [MarshalAs(UnmanagedType.BStr)] string Code);
+		object Eval([In] [MarshalAs(UnmanagedType.BStr)] string Code);
 
 		[DispId(11)]
 		IPiInterpreterProperties Properties { [DispId(11)] [return: MarshalAs(UnmanagedType.Interface)] get; }
