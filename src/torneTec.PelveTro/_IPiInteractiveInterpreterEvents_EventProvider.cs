@@ -13,26 +13,9 @@ namespace torneTec.PelveTro
         private void Init()
         {
             IConnectionPoint pcp = null;
-            Guid riid = new Guid(new byte[] { 
-                125,
-                0xfb,
-                7,
-                15,
-                0x7c,
-                0xf6,
-                0x91,
-                0x4b,
-                0xa1,
-                0xd6,
-                0x9d,
-                0xb5,
-                0x48,
-                0xe4,
-                130,
-                0x7c
-             });
+            Guid riid = typeof(_IPiInteractiveInterpreterEvents).GUID;
             ((IConnectionPointContainer)this.m_wkConnectionPointContainer.Target).FindConnectionPoint(ref riid, out pcp);
-            this.m_ConnectionPoint = (IConnectionPoint)pcp;
+            this.m_ConnectionPoint = pcp;
             this.m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -48,9 +31,7 @@ namespace torneTec.PelveTro
                     this.Init();
                 }
                 helper = new _IPiInteractiveInterpreterEvents_SinkHelper();
-                int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(helper, out pdwCookie);
-                helper.m_dwCookie = pdwCookie;
+                this.m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                 helper.m_OnContextMenuDelegate = Delegate;
                 this.m_aEventSinkHelpers.Add(helper);
             }
@@ -111,9 +92,7 @@ namespace torneTec.PelveTro
                     this.Init();
                 }
                 helper = new _IPiInteractiveInterpreterEvents_SinkHelper();
-                int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(helper, out pdwCookie);
-                helper.m_dwCookie = pdwCookie;
+                this.m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                 helper.m_OnFindDialogRequestedDelegate = Delegate;
                 this.m_aEventSinkHelpers.Add(helper);
             }
@@ -174,9 +153,7 @@ namespace torneTec.PelveTro
                     this.Init();
                 }
                 helper = new _IPiInteractiveInterpreterEvents_SinkHelper();
-                int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(helper, out pdwCookie);
-                helper.m_dwCookie = pdwCookie;
+                this.m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                 helper.m_OnMarginClickedDelegate = Delegate;
                 this.m_aEventSinkHelpers.Add(helper);
             }
@@ -237,9 +214,7 @@ namespace torneTec.PelveTro
                     this.Init();
                 }
                 helper = new _IPiInteractiveInterpreterEvents_SinkHelper();
-                int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(helper, out pdwCookie);
-                helper.m_dwCookie = pdwCookie;
+                this.m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                 helper.m_OnImportScriptDelegate = Delegate;
                 this.m_aEventSinkHelpers.Add(helper);
             }
@@ -300,9 +275,7 @@ namespace torneTec.PelveTro
                     this.Init();
                 }
                 helper = new _IPiInteractiveInterpreterEvents_SinkHelper();
-                int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(helper, out pdwCookie);
-                helper.m_dwCookie = pdwCookie;
+                this.m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                 helper.m_OnScriptImportedDelegate = Delegate;
                 this.m_aEventSinkHelpers.Add(helper);
             }
@@ -363,9 +336,7 @@ namespace torneTec.PelveTro
                     this.Init();
                 }
                 helper = new _IPiInteractiveInterpreterEvents_SinkHelper();
-                int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(helper, out pdwCookie);
-                helper.m_dwCookie = pdwCookie;
+                this.m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                 helper.m_OnExecuteScriptDelegate = Delegate;
                 this.m_aEventSinkHelpers.Add(helper);
             }
@@ -426,9 +397,7 @@ namespace torneTec.PelveTro
                     this.Init();
                 }
                 helper = new _IPiInteractiveInterpreterEvents_SinkHelper();
-                int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(helper, out pdwCookie);
-                helper.m_dwCookie = pdwCookie;
+                this.m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                 helper.m_OnScriptExecutedDelegate = Delegate;
                 this.m_aEventSinkHelpers.Add(helper);
             }
@@ -489,9 +458,7 @@ namespace torneTec.PelveTro
                     this.Init();
                 }
                 helper = new _IPiInteractiveInterpreterEvents_SinkHelper();
-                int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(helper, out pdwCookie);
-                helper.m_dwCookie = pdwCookie;
+                this.m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                 helper.m_OnCommandExecutedDelegate = Delegate;
                 this.m_aEventSinkHelpers.Add(helper);
             }
@@ -552,9 +519,7 @@ namespace torneTec.PelveTro
                     this.Init();
                 }
                 helper = new _IPiInteractiveInterpreterEvents_SinkHelper();
-                int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(helper, out pdwCookie);
-                helper.m_dwCookie = pdwCookie;
+                this.m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                 helper.m_OnErrorLineClickedDelegate = Delegate;
                 this.m_aEventSinkHelpers.Add(helper);
             }
@@ -615,9 +580,7 @@ namespace torneTec.PelveTro
                     this.Init();
                 }
                 helper = new _IPiInteractiveInterpreterEvents_SinkHelper();
-                int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(helper, out pdwCookie);
-                helper.m_dwCookie = pdwCookie;
+                this.m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                 helper.m_OnOpenFileInEditorDelegate = Delegate;
                 this.m_aEventSinkHelpers.Add(helper);
             }
@@ -678,9 +641,7 @@ namespace torneTec.PelveTro
                     this.Init();
                 }
                 helper = new _IPiInteractiveInterpreterEvents_SinkHelper();
-                int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(helper, out pdwCookie);
-                helper.m_dwCookie = pdwCookie;
+                this.m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                 helper.m_OnSetFocusDelegate = Delegate;
                 this.m_aEventSinkHelpers.Add(helper);
             }
@@ -741,9 +702,7 @@ namespace torneTec.PelveTro
                     this.Init();
                 }
                 helper = new _IPiInteractiveInterpreterEvents_SinkHelper();
-                int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(helper, out pdwCookie);
-                helper.m_dwCookie = pdwCookie;
+                this.m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                 helper.m_OnKillFocusDelegate = Delegate;
                 this.m_aEventSinkHelpers.Add(helper);
             }
@@ -804,9 +763,7 @@ namespace torneTec.PelveTro
                     this.Init();
                 }
                 helper = new _IPiInteractiveInterpreterEvents_SinkHelper();
-                int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(helper, out pdwCookie);
-                helper.m_dwCookie = pdwCookie;
+                this.m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                 helper.m_OnHelpRequiredDelegate = Delegate;
                 this.m_aEventSinkHelpers.Add(helper);
             }
@@ -867,9 +824,7 @@ namespace torneTec.PelveTro
                     this.Init();
                 }
                 helper = new _IPiInteractiveInterpreterEvents_SinkHelper();
-                int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(helper, out pdwCookie);
-                helper.m_dwCookie = pdwCookie;
+                this.m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                 helper.m_OnKeywordHelpRequiredDelegate = Delegate;
                 this.m_aEventSinkHelpers.Add(helper);
             }
