@@ -14,7 +14,7 @@ class Program
         InteractiveInterpreterControl control = standIn.Control;
         string here = AppDomain.CurrentDomain.BaseDirectory;
 
-        // 6. Events: handlers on the event source, before the jobs run.
+        // Events: handlers on the event source, before the jobs run.
         _IPiInteractiveInterpreterEvents_Event events = standIn.Events;
         _IPiInteractiveInterpreterEvents_OnScriptExecutedEventHandler scriptExecuted = (path, success) => Console.WriteLine("event: script " + Path.GetFileName(path) + " executed, success " + success);
         _IPiInteractiveInterpreterEvents_OnCommandExecutedEventHandler commandExecuted = (command, success) => Console.WriteLine("event: command " + command + " executed, success " + success);
@@ -23,7 +23,7 @@ class Program
         events.OnCommandExecuted += commandExecuted;
         events.OnContextMenu += contextMenu;
 
-        // 1. Run Python.
+        // Run Python.
         control.Exec("x = 6");
         control.Exec("name = 'PelveTro'");
         Console.WriteLine("x = " + control.Eval("x") + ", name = " + control.Eval("name"));
@@ -31,7 +31,7 @@ class Program
         Console.WriteLine("RunScript missing.py: " + control.RunScript("missing.py", here));
         Console.WriteLine("ImportScript hello.py: " + control.ImportScript(Path.Combine(here, "hello.py")));
 
-        // 2. Select, find and edit the window's text.
+        // Select, find and edit the window's text.
         Console.WriteLine("window: " + control.SelectAll().Text.Replace("\n", " | "));
         Console.WriteLine("Find '=': row " + control.Find("=").RowStart + ", FindNext: row " + control.FindNext().RowStart + ", FindPrevious: row " + control.FindPrevious().RowStart);
         IPiInterpreterSelection selection = control.Select(2, 1, 2, 5);
@@ -39,14 +39,14 @@ class Program
         selection.Text = "title";
         Console.WriteLine("row 2 edited: '" + control.Select(2, 1, 2).Text + "'");
 
-        // 3. Command history.
+        // Command history.
         IPiCommands commands = control.CommandStack;
         commands.Add("y = 7");
         Console.WriteLine("commands: " + commands.Count + ", first '" + commands.First.Text + "', its next '" + commands.First.Next.Text + "', last '" + commands.Last.Text + "'");
         commands.Last.Execute();
         Console.WriteLine("y = " + control.Eval("y"));
 
-        // 4. Settings.
+        // Settings.
         IPiInterpreterProperties properties = control.Properties;
         properties.TabWidth = 8;
         properties.TokenStyles.Item(2).Bold = true;
@@ -58,7 +58,7 @@ class Program
         foreach (string path in properties.InterpreterPythonPaths)
             Console.WriteLine("interpreter path " + path);
 
-        // 5. Threads.
+        // Threads.
         standIn.StartThread();
         standIn.StartThread();
         IPiPythonThreads threads = control.Threads;
